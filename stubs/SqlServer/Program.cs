@@ -252,7 +252,8 @@ class Session
             {
                 rows = reader.RecordsAffected;
             }
-            answer.Done(done, (ushort)(0x01 | (rows >= 0 ? 0x10 : 0)), rows < 0 ? 0 : rows);
+            // SqlClient counts rows affected only where the command is not a SELECT (0xC1).
+            answer.Done(done, (ushort)(0x01 | (rows >= 0 ? 0x10 : 0)), rows < 0 ? 0 : rows, (ushort)(reader.FieldCount > 0 ? 0xC1 : 0xC5));
         }
     }
 
@@ -311,11 +312,11 @@ class Tokens
         Bytes(oldValue);
     }
 
-    public void Done(byte token, ushort status, long rows)
+    public void Done(byte token, ushort status, long rows, ushort command = 0xC1)
     {
         Byte(token);
         UShort(status);
-        UShort(0xC1);
+        UShort(command);
         Long(rows);
     }
 

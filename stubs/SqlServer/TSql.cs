@@ -5,7 +5,7 @@ using System.Text.RegularExpressions;
 static class TSql
 {
     static readonly Regex Token = new Regex(@"'(?:[^']|'')*'|\[[^\]]*\]|""[^""]*""");
-    static readonly Regex StatementStart = new Regex(@"^(SELECT|INSERT|UPDATE|DELETE|CREATE|ALTER|DROP|DECLARE|SET|TRUNCATE)\b", RegexOptions.IgnoreCase);
+    static readonly Regex StatementStart = new Regex(@"^(SELECT|INSERT|UPDATE|DELETE|CREATE|ALTER|DROP|DECLARE|TRUNCATE)\b", RegexOptions.IgnoreCase);
     static readonly Regex SetOperator = new Regex(@"\b(UNION(\s+ALL)?|INTERSECT|EXCEPT)\s*$", RegexOptions.IgnoreCase);
 
     static readonly (Regex, string)[] Words =
