@@ -12,7 +12,7 @@ namespace WelmeTra
         private const int LocaleSystemDefault = 0x0800;
         private const int LcmapSimplifiedChinese = 0x02000000;
         private const int LcmapTraditionalChinese = 0x04000000;
-        [System.Runtime.InteropServices.DllImport("kernel32", CharSet = System.Runtime.InteropServices.CharSet.Auto, SetLastError = true)]
+        [System.Runtime.InteropServices.DllImport("kernel32", CharSet = System.Runtime.InteropServices.CharSet.Unicode, SetLastError = true)]
         static extern int LCMapString(int locale, int dwMapFlags, string lpSrcStr, int cchSrc, [System.Runtime.InteropServices.Out] string lpDestStr, int cchDest);
 
         #region 图片添加接口
@@ -569,7 +569,7 @@ namespace WelmeTra
             try
             {
                 MailMessage mail = new MailMessage();
-                SmtpClient smtp = new SmtpClient("smtp.gmail.com", 587)
+                SmtpClient smtp = new SmtpClient(System.Configuration.ConfigurationManager.AppSettings["SmtpHost"], 587)
                 {
                     Credentials = new System.Net.NetworkCredential("user1@mail.example", "SMTP_PASSWORD"),
                     EnableSsl = true
