@@ -4,6 +4,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Net;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Web.Script.Serialization;
 using Xunit;
 
@@ -26,7 +27,8 @@ namespace WelmeTra.Tests
             }
             using (var client = new WebClient { Encoding = Encoding.UTF8 })
             {
-                string json = client.DownloadString(url.ToString());
+                // Mono's JavaScriptSerializer cannot read WCF's "\/Date(ms+zone)\/"; the milliseconds are enough here.
+                string json = Regex.Replace(client.DownloadString(url.ToString()), @"\\/Date\((\d+)[+-]\d{4}\)\\/", "$1");
                 return json == "null" ? null : new JavaScriptSerializer().DeserializeObject(json);
             }
         }
