@@ -12,6 +12,12 @@ namespace WelmeTra.Tests
         }
 
         [Fact]
+        public void TheHostServesTheContract()
+        {
+            Assert.Equal(true, Get("UpdateData", "BranchID", "1", "Type", "a"));
+        }
+
+        [Fact]
         public void GetListReturnsTheCategoriesExceptForIdZero()
         {
             Insert("ZENMEMEX", "INSERT INTO [dbo].[Category]([SimplifiedName], [EnglishName], [CategoryOrder]) VALUES (@p0, @p1, @p2)", "餐厅", "Restaurants", (short)1);
