@@ -6,11 +6,9 @@
 //   SqlServer -d DB -i script.sql  run a T-SQL script against DB, as `sqlcmd -i` would
 using System.Net;
 using System.Net.Sockets;
-using System.Numerics;
 using System.Text;
 using System.Text.RegularExpressions;
 using Npgsql;
-using NpgsqlTypes;
 
 static class Program
 {
