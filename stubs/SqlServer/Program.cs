@@ -48,7 +48,7 @@ static class Program
 
 class Session
 {
-    static readonly byte[] Collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
+    public static readonly byte[] Collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
     static long transactions;
     readonly TcpClient client;
     readonly Stream stream;

@@ -6,6 +6,8 @@ static class TSql
 {
     static readonly Regex Token = new Regex(@"'(?:[^']|'')*'|\[[^\]]*\]|""[^""]*""");
     static readonly Regex StatementStart = new Regex(@"^(SELECT|INSERT|UPDATE|DELETE|CREATE|ALTER|DROP|DECLARE|TRUNCATE)\b", RegexOptions.IgnoreCase);
+    static readonly Regex ConvertCall = new Regex(@"\bCONVERT\s*\(", RegexOptions.IgnoreCase);
+    static readonly Regex TopClause = new Regex(@"\bTOP\s*(?:\(([^()]*)\)|(\d+))", RegexOptions.IgnoreCase);
     static readonly Regex SetOperator = new Regex(@"\b(UNION(\s+ALL)?|INTERSECT|EXCEPT)\s*$", RegexOptions.IgnoreCase);
 
     static readonly (Regex, string)[] Words =
@@ -101,8 +103,7 @@ static class TSql
     /// <summary>CONVERT(type, expression[, style]) becomes CAST(expression AS type).</summary>
     static string Converts(string sql)
     {
-        var convert = new Regex(@"\bCONVERT\s*\(", RegexOptions.IgnoreCase);
-        for (Match m = convert.Match(sql); m.Success; m = convert.Match(sql))
+        for (Match m = ConvertCall.Match(sql); m.Success; m = ConvertCall.Match(sql))
         {
             int open = m.Index + m.Length;
             int comma = TopLevel(sql, open, ',');
@@ -118,8 +119,7 @@ static class TSql
     /// <summary>SELECT TOP (n) ... becomes SELECT ... LIMIT n, at the end of that SELECT's own level.</summary>
     static string Tops(string sql)
     {
-        var top = new Regex(@"\bTOP\s*(?:\(([^()]*)\)|(\d+))", RegexOptions.IgnoreCase);
-        for (Match m = top.Match(sql); m.Success; m = top.Match(sql))
+        for (Match m = TopClause.Match(sql); m.Success; m = TopClause.Match(sql))
         {
             string count = m.Groups[1].Success ? m.Groups[1].Value : m.Groups[2].Value;
             int end = TopLevel(sql, m.Index + m.Length, ')');

@@ -117,7 +117,7 @@ static class Values
             if (columns[i].Type == 0xE7)
             {
                 answer.UShort(0xFFFF);
-                answer.Bytes(new byte[] { 0x09, 0x04, 0xD0, 0x00, 0x34 });
+                answer.Bytes(Session.Collation);
             }
             else
             {
