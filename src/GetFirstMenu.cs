@@ -73,7 +73,7 @@ namespace WelmeTra
                 FullReview full = new FullReview();
                 full.Amb = item.Amb.Value;
                 full.Avg = item.Avg.Value;
-                full.Nickname = users.Find(x => x.UserID == item.UserID).Nickname;
+                full.Nickname = users.Find(x => x.UserID == item.UserID)?.Nickname;
                 full.PublishTime = item.PublishTime;
                 full.ReviewContent = item.ReviewContent;
                 full.Service = item.Service.Value;
@@ -265,7 +265,7 @@ namespace WelmeTra
             double radLong = (Math.PI * x) / 180;
             double r = Math.Sin(radLat1) * Math.Sin(radLat2) + Math.Cos(radLat1) * Math.Cos(radLat2) * Math.Cos(radLong);
 
-            r = Math.Acos(r);  //返回弧度 
+            r = Math.Acos(Math.Min(r, 1));  //返回弧度 
             r = r * 180 / Math.PI;  //弧度转化为角度并赋值
             r = r * 60 * 1.1515;   //1度经纬度等于60海里，1海里=1.1515英里
             return r;
@@ -280,6 +280,10 @@ namespace WelmeTra
             Business branch = (from x in db.Businesses
                                 where x.BranchID == Convert.ToInt32(id)
                                 select x).FirstOrDefault();
+            if (branch == null)
+            {
+                return new List<DALNORIADetail>();
+            }
             DALNORIADetail detail = new DALNORIADetail();
             detail.AboutUsDesc = "";
             detail.AboutUsTitle = "";
@@ -568,37 +572,39 @@ namespace WelmeTra
         {
             try
             {
-                MailMessage mail = new MailMessage();
-                SmtpClient smtp = new SmtpClient(System.Configuration.ConfigurationManager.AppSettings["SmtpHost"], 587)
+                using (MailMessage mail = new MailMessage())
+                using (SmtpClient smtp = new SmtpClient(System.Configuration.ConfigurationManager.AppSettings["SmtpHost"], 587)
                 {
-                    Credentials = new System.Net.NetworkCredential("user1@mail.example", "SMTP_PASSWORD"),
+                    Credentials = new System.Net.NetworkCredential("user1@mail.example", System.Configuration.ConfigurationManager.AppSettings["SmtpPassword"]),
                     EnableSsl = true
-                };
-                mail.From = new MailAddress("service@mail.example", "海搜");
-                if (bCCs != null)
+                })
                 {
-                    foreach (var bCcEmil in bCCs)
+                    mail.From = new MailAddress("service@mail.example", "海搜");
+                    if (bCCs != null)
                     {
-                        mail.Bcc.Add(new MailAddress(bCcEmil));
+                        foreach (var bCcEmil in bCCs)
+                        {
+                            mail.Bcc.Add(new MailAddress(bCcEmil));
+                        }
                     }
-                }
-                if (toEmail != null)
-                {
-                    mail.To.Add(new MailAddress(toEmail));
-                }
-                if (replyEmail != null)
-                {
-                    mail.ReplyToList.Add(new MailAddress(replyEmail));
-                }
-                mail.Subject = mailSubject;
-                mail.Body = mailContent;
+                    if (toEmail != null)
+                    {
+                        mail.To.Add(new MailAddress(toEmail));
+                    }
+                    if (replyEmail != null)
+                    {
+                        mail.ReplyToList.Add(new MailAddress(replyEmail));
+                    }
+                    mail.Subject = mailSubject;
+                    mail.Body = mailContent;
 
-                if (isHtml)
-                {
-                    mail.IsBodyHtml = true;
+                    if (isHtml)
+                    {
+                        mail.IsBodyHtml = true;
+                    }
+                    smtp.Send(mail);
+                    return true;
                 }
-                smtp.Send(mail);
-                return true;
             }
             catch (Exception e)
             {
@@ -680,6 +686,10 @@ namespace WelmeTra
             var Item = (from x in db.Images
                         where x.ID == id
                         select x).FirstOrDefault();
+            if (Item == null)
+            {
+                return false;
+            }
             db.Images.DeleteOnSubmit(Item);
             db.SubmitChanges();
             return true;
@@ -724,6 +734,10 @@ namespace WelmeTra
             var Item = (from x in db.Reviews
                         where x.ID == id
                         select x).FirstOrDefault();
+            if (Item == null)
+            {
+                return false;
+            }
             int branchID = Item.BranchID.Value;
             db.Reviews.DeleteOnSubmit(Item);
             db.SubmitChanges();

@@ -75,6 +75,8 @@ namespace WelmeTra.Tests
             int branch = Branch("照片", "Photos", "Los Angeles", 34.05, -118.24);
             Assert.Equal(true, Get("UpLoadImage", "BranchID", branch.ToString(), "ListID", "1", "UserID", "8101", "ImageName", "front.jpg"));
             Review(branch, "8101", "3", "3", "3", "seen");
+            // 8101 has no account: its review is listed with no nickname.
+            Assert.Null(List("GetReview", "branchID", branch.ToString()).Single()["Nickname"]);
 
             var image = List("GetImages", "BranchID", branch.ToString()).Single();
             Assert.Equal("front.jpg", image["ImageName"]);
