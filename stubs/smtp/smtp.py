@@ -23,7 +23,7 @@ class Keep:
     def __init__(self, folder):
         self.folder = folder
         os.makedirs(folder, exist_ok=True)
-        self.numbers = itertools.count(len(os.listdir(folder)) + 1)
+        self.numbers = itertools.count(max((int(name.split('.')[0]) for name in os.listdir(folder)), default=0) + 1)
 
     async def handle_DATA(self, server, session, envelope):
         path = os.path.join(self.folder, '%d.eml' % next(self.numbers))
