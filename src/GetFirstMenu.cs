@@ -876,8 +876,6 @@ namespace WelmeTra
 
         public List<SearchObject> GetUserHistory(string stringIDs, string longitudeString, string latitudeString)
         {
-            String queryLongitudeString = longitudeString;
-            String queryLatitudeString = latitudeString;
             string[] strIDs = stringIDs.Split(',');
             CCYPAPPDataContext db = CCYPAPPDBM.db;
             List<SearchObject> historyMenu = (from x in db.Businesses
@@ -890,7 +888,7 @@ namespace WelmeTra
                                                   EName = x.EnglishName,
                                                   PhoneNumber = x.Phone,
                                                   StreetName = x.Street,
-                                                  QueryDistance = this.GetDistance(queryLatitudeString, queryLongitudeString, x.Latitude, x.Longitude),
+                                                  QueryDistance = this.GetDistance(latitudeString, longitudeString, x.Latitude, x.Longitude),
                                                   longitude = x.Longitude.ToString(),
                                                   latitude = x.Latitude.ToString(),
                                                   ZipCode = x.ZipCode,
